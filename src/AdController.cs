@@ -33,6 +33,7 @@ public class AdController
 		{
 			return;
 		}
+		Advertisement.Show(videoAdZone);
 	}
 
 
@@ -66,6 +67,7 @@ public class AdController
 		{
 			return;
 		}
+		Advertisement.Show(rewardedVideoAdZone, new ShowOptions { resultCallback = RewardAdShown });
 	}
 
 	
@@ -100,6 +102,6 @@ public class AdController
 			return;
 		}
 		isInitialized = true;
-		
+		Advertisement.Initialize(AppInfo.UnityAdsID_Android);
 	}
 }

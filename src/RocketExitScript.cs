@@ -78,11 +78,11 @@ public class RocketExitScript : BaseGO
 		
 		startScale = transform.localScale;
 		
-		amtText = WeltaRen.GetChildGO(gameObject, "TextAmount").GetComponent<Text>();
-		tick = WeltaRen.GetChildGO(gameObject, "ImageTick");
-		cross = WeltaRen.GetChildGO(gameObject, "ImageCross");
-		info = WeltaRen.GetChildGO(gameObject, "RocketInfo");
-		cameraMarker = WeltaRen.GetChildGO(gameObject, "CameraMarker").transform.position;
+		amtText = TNUtils.GetChildGO(gameObject, "TextAmount").GetComponent<Text>();
+		tick = TNUtils.GetChildGO(gameObject, "ImageTick");
+		cross = TNUtils.GetChildGO(gameObject, "ImageCross");
+		info = TNUtils.GetChildGO(gameObject, "RocketInfo");
+		cameraMarker = TNUtils.GetChildGO(gameObject, "CameraMarker").transform.position;
 
 		prevNumStarsCollected = -1;
 		prevTotalStars = -1;
@@ -137,12 +137,12 @@ public class RocketExitScript : BaseGO
 		
 		levelCompleteInfo.SetActive(true);
 		
-		textStars = WeltaRen.GetChildGO(levelCompleteInfo, "TextStarsCount").GetComponent<Text>();
+		textStars = TNUtils.GetChildGO(levelCompleteInfo, "TextStarsCount").GetComponent<Text>();
 		
 		GameObject w;
-		w = WeltaRen.GetChildGO(levelCompleteInfo, "ImageAward1");
-		GameObject w2 = WeltaRen.GetChildGO(levelCompleteInfo, "ImageAward2");
-		GameObject w3 = WeltaRen.GetChildGO(levelCompleteInfo, "ImageAward3");
+		w = TNUtils.GetChildGO(levelCompleteInfo, "ImageAward1");
+		GameObject w2 = TNUtils.GetChildGO(levelCompleteInfo, "ImageAward2");
+		GameObject w3 = TNUtils.GetChildGO(levelCompleteInfo, "ImageAward3");
 		awards = new List<GameObject>();
 		awards.Add(w);
 		awards.Add(w2);
@@ -164,9 +164,9 @@ public class RocketExitScript : BaseGO
 		{
 			float randbuff = 20f;
 			float heightoffset = 10f;
-			Vector3 randvec = new Vector3(SyroVik.RandBetweenFloat(-randbuff,randbuff),
-			                              SyroVik.RandBetweenFloat(heightoffset+0f, heightoffset+2f),
-			                              SyroVik.RandBetweenFloat(-randbuff,randbuff));
+			Vector3 randvec = new Vector3(TNRandom.RandBetweenFloat(-randbuff,randbuff),
+			                              TNRandom.RandBetweenFloat(heightoffset+0f, heightoffset+2f),
+			                              TNRandom.RandBetweenFloat(-randbuff,randbuff));
 			Instantiate(dustGeneratedPrefab,
 			            transform.position +
 			            randvec,
@@ -271,9 +271,9 @@ public class RocketExitScript : BaseGO
 		if (state == STATE_WAITINGFOREXIT)
 		{
 			transform.localScale = startScale +
-				new Vector3(SyroVik.RandBetweenFloat(0, jiggle),
-				                SyroVik.RandBetweenFloat(0, jiggle),
-				                SyroVik.RandBetweenFloat(0, jiggle));
+				new Vector3(TNRandom.RandBetweenFloat(0, jiggle),
+				                TNRandom.RandBetweenFloat(0, jiggle),
+				                TNRandom.RandBetweenFloat(0, jiggle));
 			
 			timer -= Time.deltaTime;
 			if (timer <= 0)
@@ -338,7 +338,7 @@ public class RocketExitScript : BaseGO
 				GameVars.playerScr.SetOverridePlayerControl(true);
 				GameVars.playerScr.cameraCatchupSpeed = 1;
 				
-				GameObject playerMarker = WeltaRen.GetChildGO(gameObject, "PlayerMarker");
+				GameObject playerMarker = TNUtils.GetChildGO(gameObject, "PlayerMarker");
 				other.gameObject.transform.position = playerMarker.transform.position;
 				other.gameObject.transform.parent = playerMarker.transform;
 				Vector3 d = Vector3.back + Vector3.down;

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Screen offering the full game through the OUYA store; the RequestPurchaseOn* methods take the
 /// store's purchase result.
 /// </summary>
-public class UI_Purchase_OUYA : UI_Screen_Base {
+public class UI_Purchase_OUYA : UI_Screen_Base, OuyaSDK.IRequestPurchaseListener {
 	public UI_Purchase_OUYA () {
 	}
 
@@ -12,6 +12,7 @@ public class UI_Purchase_OUYA : UI_Screen_Base {
 	public override void InitScreen () {
 		ResetPosition ();
 		SetControllerInitialSelection ();
+		OuyaSDK.registerRequestPurchaseListener (this);
 		// Buy Now
 		AddButtonGOChild (this.gameObject, "btn_buy", YesPressed);
 		// No thanks
