@@ -128,6 +128,7 @@ public class JobTests
 		Input.SetKey(KeyCode.RightArrow, true);
 		Level.Run(0.5f);
 		Assert.True(GameVars.playerScr.IsUnderControlFromOtherObject());
+		Assert.True(Level.Body().isKinematic);
 		Level.AssertAt(GameVars.playerGO, 0, 0.5f, 0);
 		GameVars.playerScr.ReleaseControlFromOtherObject();
 		Level.Run(0.5f);

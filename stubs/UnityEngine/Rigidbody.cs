@@ -7,7 +7,6 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public bool isKinematic;
-		public float mass = 1;
 
 		public Vector3 position
 		{
@@ -22,13 +21,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// A continuous force over one physics step, as Unity's default force mode.
+		/// A continuous force over one physics step on a mass of 1, as Unity's default force mode.
 		/// </summary>
 		public void AddForce(Vector3 force)
 		{
 			if (!isKinematic)
 			{
-				velocity += force / mass * Time.deltaTime;
+				velocity += force * Time.deltaTime;
 			}
 		}
 	}
