@@ -85,6 +85,10 @@ public class ExampleHost
 		GameObject crate = Box("Crate", "Untagged", 3, 0.5f, 3, Vector3.one).gameObject;
 		crate.AddComponent<Rigidbody>();
 		crate.AddComponent<ResetRigidBodyOnPlayerDeath>();
+		GameObject bucket = Make("Bucket", null, 2, 0.5f, -2);
+		bucket.AddComponent<Rigidbody>();
+		bucket.AddComponent<Animation>();
+		bucket.AddComponent<Collider>();
 
 		Collider switchBox = Box("SwitchBox", "Untagged", 0, 0.5f, 5, Vector3.one);
 		switchBox.isTrigger = true;
@@ -126,7 +130,7 @@ public class ExampleHost
 			GameObject.Find(screen).SetActive(false);
 		}
 		ui.AddComponent<GlobalUIController>();
-		Make("SKULayer_OUYA", ui).AddComponent<UI_SKULayer_OUYA>();
+		MakeText("SKULayer_OUYA", ui, "OUYA layer").gameObject.AddComponent<UI_SKULayer_OUYA>();
 		MakeButton("DebugCollectStars", ui, "").gameObject.AddComponent<UI_DebugButton_CollectAllStars>();
 		GameObject invulnerable = MakeButton("DebugInvulnerable", ui, "").gameObject;
 		MakeText("Tick", invulnerable, "invulnerable");
@@ -234,6 +238,9 @@ public class ExampleHost
 				}
 				Console.WriteLine("Ads ready: video " + AdController.IsIntersitialReady_Unity() + ", reward " + AdController.IsRewardAdReady_Unity());
 				break;
+			case "player":
+				Player(arg, words.Length > 2 ? words[2] : "");
+				break;
 			case "save":
 				SaveData.SaveAll();
 				Console.WriteLine("Saved to " + PlayerPrefs.path);
@@ -244,6 +251,39 @@ public class ExampleHost
 				Console.WriteLine("Unknown command: " + line);
 				break;
 		}
+	}
+
+	/// <summary>
+	/// Does what another object of a level would do to the player.
+	/// </summary>
+	static void Player(string action, string arg)
+	{
+		PlayerScript player = GameVars.playerScr;
+		switch (action)
+		{
+			case "powerup":
+				player.StartPowerup(PlayerScript.PowerupMode.Speed, float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture), () => Console.WriteLine("Power-up ended"));
+				break;
+			case "carry":
+				Console.WriteLine("Carrying " + arg + ": " + player.AttachCarryObject(GameObject.Find(arg)));
+				break;
+			case "drop":
+				player.UnattachCarryObject();
+				break;
+			case "grab":
+				player.SetControlFromOtherObject();
+				break;
+			case "letgo":
+				player.ReleaseControlFromOtherObject();
+				break;
+			case "restart":
+				player.RestartAtlastCheckpointFromPauseScreen();
+				break;
+			case "video":
+				player.RestartAfterWatchingVideo();
+				break;
+		}
+		Console.WriteLine("Power-up " + player.GetActivePowerup() + ", carrying " + player.GetCarryObject()?.name + ", held by another object " + player.IsUnderControlFromOtherObject());
 	}
 
 	/// <summary>
