@@ -7,7 +7,6 @@ public class OuyaSDK
 {
 	public class Product
 	{
-		public string identifier;
 	}
 
 	public class Purchasable
@@ -41,7 +40,7 @@ public class OuyaSDK
 		if (answerPaid)
 		{
 			answerPaid = false;
-			listener.RequestPurchaseOnSuccess(new Product { identifier = purchasable.productId });
+			listener.RequestPurchaseOnSuccess(new Product());
 		}
 		else
 		{
