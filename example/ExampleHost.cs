@@ -93,8 +93,9 @@ public class ExampleHost
 		Collider switchBox = Box("SwitchBox", "Untagged", 0, 0.5f, 5, Vector3.one);
 		switchBox.isTrigger = true;
 		switchBox.gameObject.AddComponent<MeshRenderer>();
-		switchBox.gameObject.AddComponent<TriggerBoxSwitchScript>().targets.Add(Make("Door", null, 0, 0.5f, 6));
-		GameObject.Find("Door").AddComponent<SwitchTarget>();
+		GameObject door = Make("Door", null, 0, 0.5f, 6);
+		door.AddComponent<SwitchTarget>();
+		switchBox.gameObject.AddComponent<TriggerBoxSwitchScript>().targets.Add(door);
 
 		GameObject exit = Box("RocketExit", "Untagged", 0, 0.5f, 10, new Vector3(2, 1, 2)).gameObject;
 		MakeText("TextAmount", exit, "");

@@ -1,5 +1,5 @@
 // Stand-in for Unity's legacy UnityEngine.Animation (the engine can't be had here): it holds the
-// clips by name; a clip played is printed, not evaluated.
+// clips by name; a clip it holds, when played, is printed, not evaluated.
 using System;
 using System.Collections.Generic;
 
@@ -16,7 +16,10 @@ namespace UnityEngine
 
 		public void Play(string animation)
 		{
-			Console.WriteLine("Animation " + animation + " plays on " + gameObject.name);
+			if (clips.ContainsKey(animation))
+			{
+				Console.WriteLine("Animation " + animation + " plays on " + gameObject.name);
+			}
 		}
 
 		public void Stop()

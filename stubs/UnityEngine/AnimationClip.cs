@@ -1,6 +1,5 @@
-// Stand-in for Unity's UnityEngine.AnimationClip (the engine can't be had here): its curves by property.
+// Stand-in for Unity's UnityEngine.AnimationClip (the engine can't be had here): curves are not evaluated.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -8,11 +7,8 @@ namespace UnityEngine
 	{
 		public bool legacy;
 		public WrapMode wrapMode;
-		Dictionary<string, AnimationCurve> curves = new Dictionary<string, AnimationCurve>();
-
 		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
 		{
-			curves[relativePath + "/" + type.Name + "." + propertyName] = curve;
 		}
 	}
 }
