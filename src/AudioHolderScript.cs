@@ -48,15 +48,12 @@ public class AudioHolderScript : MonoBehaviour
 		{
 			return;
 		}
-		// The name is recorded before the instance check, so a later call with it is skipped even
-		// if nothing played.
-		currentMusicPlayingName = name;
-		
 		AudioHolderScript soundscript = GetScript();
 		if (soundscript == null)
 		{
 			return;
 		}
+		currentMusicPlayingName = name;
 		soundscript._Music(name);
 	}
 	

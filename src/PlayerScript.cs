@@ -83,6 +83,7 @@ public class PlayerScript : BaseGO {
         GetComponent<Rigidbody>().position = resetPos;
         GetComponent<Rigidbody>().rotation = Quaternion.identity;
         GetComponent<Rigidbody>().velocity = Vector3.zero;
+        GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 
         scr.PlayerRestart();
 

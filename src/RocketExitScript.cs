@@ -175,12 +175,15 @@ public class RocketExitScript : BaseGO
 			liStarTimer -= Time.deltaTime;
 			if (liStarTimer <= 0)
 			{
-				Instantiate(starGeneratedPrefab,
-				            transform.position +
-				            Vector3.up * 0f,
-				            Quaternion.identity);
+				if (liStarCount < liStarTotal)
+				{
+					Instantiate(starGeneratedPrefab,
+					            transform.position +
+					            Vector3.up * 0f,
+					            Quaternion.identity);
+					liStarCount ++;
+				}
 				liStarTimer = timeBetweenStars;
-				liStarCount ++;
 				if (liStarCount >= liStarTotal)
 				{
 					listate = LISTATE_BEATINGHEART;
