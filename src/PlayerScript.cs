@@ -62,8 +62,7 @@ public class PlayerScript : BaseGO {
     /// in counts as neutral.
     /// </summary>
     Vector3 FixAcceleration(Vector3 acc) {
-        Vector3 fixedAcc = (PreferencesScript.inputCalibrationQuaternion)*acc;
-        return fixedAcc;
+        return PreferencesScript.inputCalibrationQuaternion*acc;
     }
 
     void ResetAllRigidbodiesForDeath() {
@@ -200,23 +199,21 @@ public class PlayerScript : BaseGO {
 
 		// Eases 10% toward the target each step, so the pupil drifts over several frames instead
 		// of jumping.
-		Vector3 lerpVal=Vector3.Lerp(pupilGO.transform.localPosition,pupilToPos,0.1f);
-		pupilGO.transform.localPosition = lerpVal;
+		pupilGO.transform.localPosition = Vector3.Lerp(pupilGO.transform.localPosition,pupilToPos,0.1f);
 
 	}
 
 	void SetDirection(GameObject go, Quaternion toDir) {
 		// A 0.9 slerp factor lets the face turn almost at once while still smoothing single-frame
 		// flips.
-		Quaternion newDir = Quaternion.Slerp(go.transform.rotation, toDir, 0.9f);
-		go.transform.rotation=newDir;
+		go.transform.rotation=Quaternion.Slerp(go.transform.rotation, toDir, 0.9f);
     }
 
     void UpdateShadowHolder() {
-        Projector go = GetComponentInChildren<Projector>();
-        if (go != null) {
-            go.transform.position = transform.position;
-            go.transform.rotation = Quaternion.LookRotation(Vector3.down);
+        Projector shadowProjector = GetComponentInChildren<Projector>();
+        if (shadowProjector != null) {
+            shadowProjector.transform.position = transform.position;
+            shadowProjector.transform.rotation = Quaternion.LookRotation(Vector3.down);
         }
     }
 
@@ -283,8 +280,6 @@ public class PlayerScript : BaseGO {
         float theTotalMaxVelc = maxvel_total;
         float theMaxVelc = maxvel;
 
-        GameObject go = gameObject;
-
         if (controlledByOtherObject == true) {
             return;
         }
@@ -325,8 +320,8 @@ public class PlayerScript : BaseGO {
 
         // Maps sensitivity 0..1 to a multiplier of 0.5..1.5, so 0.5 sensitivity leaves the force
         // unchanged.
-        float mult2 = TNUtils.ScaleTo(0.5f, 1.5f, 0, 1, PreferencesScript.sensitivity);
-        theMultiplier *= mult2;
+        float sensitivityMult = TNUtils.ScaleTo(0.5f, 1.5f, 0, 1, PreferencesScript.sensitivity);
+        theMultiplier *= sensitivityMult;
         
         
         if (LevelControllerScript.IsInPlay() == false) {
@@ -381,7 +376,6 @@ public class PlayerScript : BaseGO {
         // This is the force actually applied. The clamped velocityToAdd above only matters through
         // the total speed cap.
         Vector3 velocityToAdd2 = new Vector3(x * Time.deltaTime, 0.0f, z * Time.deltaTime);
-		bool doAdd=true;
 
         RaycastHit hit;
         if (Physics.Raycast(transform.position,Vector3.down, out hit)) {
@@ -399,9 +393,7 @@ public class PlayerScript : BaseGO {
 			velocityToAdd2 = Vector3.zero;
 		}
 
-		if (doAdd==true) {
-			rb.AddForce(velocityToAdd2);
-		}
+		rb.AddForce(velocityToAdd2);
 
         UpdateShadowHolder();
         UpdateEye();
@@ -478,8 +470,7 @@ public class PlayerScript : BaseGO {
     bool cameraFirstTime;
     void UpdateCameraNormal() { //called from lateUpdate
         GameObject cameraGO = GameObject.Find("GameCamera");
-        Vector3 camOffset = cameraOffset;
-        Vector3 newPos = new Vector3(transform.position.x + camOffset.x, transform.position.y + camOffset.y, transform.position.z + camOffset.z);
+        Vector3 newPos = new Vector3(transform.position.x + cameraOffset.x, transform.position.y + cameraOffset.y, transform.position.z + cameraOffset.z);
         // Forcing this to 1 makes the lerp below snap straight to the target every frame,
         // overriding the inspector value.
         cameraCatchupSpeed = 1;
@@ -512,12 +503,12 @@ public class PlayerScript : BaseGO {
     public void StartCameraShake(Vector3 pos,float time=1,float amt=2, bool useDistToPlayer=true) {
         if (useDistToPlayer == true) {
             float dist = Vector3.Distance(pos, transform.position);
-            float dist2 = 5;
-            if (dist > dist2) {
+            float maxDist = 5;
+            if (dist > maxDist) {
                 return;
             }
-            amt = TNUtils.ScaleTo(amt, 0, 0, dist2, dist);
-            time = TNUtils.ScaleTo(time, 0, 0, dist2, dist);
+            amt = TNUtils.ScaleTo(amt, 0, 0, maxDist, dist);
+            time = TNUtils.ScaleTo(time, 0, 0, maxDist, dist);
         }
         camShakeTimer = camShakeTimerMax= time;
         camShakeAmt = amt;
@@ -699,7 +690,7 @@ public class PlayerScript : BaseGO {
     }
 
     void UpdatePowerup() {
-        if (powerupMode == PlayerScript.PowerupMode.None) {
+        if (powerupMode == PowerupMode.None) {
             return;
         }
         powerupTime -= Time.deltaTime;
@@ -750,14 +741,14 @@ public class PlayerScript : BaseGO {
             }
             HUDControllerScript.inWaterHolder.SetActive(true);
 
-            float n = Mathf.Floor(leftTime);
-            float n2 = leftTime - n;
-            float n3 = Mathf.Floor(n2 * 10);
+            float seconds = Mathf.Floor(leftTime);
+            float fraction = leftTime - seconds;
+            float tenths = Mathf.Floor(fraction * 10);
 
 
 
-            HUDControllerScript.inWaterText.text = n.ToString();
-            HUDControllerScript.inWaterText2.text = n3.ToString();
+            HUDControllerScript.inWaterText.text = seconds.ToString();
+            HUDControllerScript.inWaterText2.text = tenths.ToString();
 
             inWaterTimer += Time.deltaTime;
             if (inWaterTimer >= inWaterTimerMax) {
@@ -854,8 +845,8 @@ public class PlayerScript : BaseGO {
             AudioHolderScript.OneShot("sfx_death_squashed");
         }
 
-        String[] posArr=new String[6] { "sfx_dead_1", "sfx_dead_2", "sfx_dead_3", "sfx_dead_4", "sfx_dead_5", "sfx_dead_6" };
-        AudioHolderScript.OneShotAtRandom(posArr, transform.position);
+        String[] deathSounds=new String[6] { "sfx_dead_1", "sfx_dead_2", "sfx_dead_3", "sfx_dead_4", "sfx_dead_5", "sfx_dead_6" };
+        AudioHolderScript.OneShotAtRandom(deathSounds, transform.position);
 
         timer = playerStartTimerMax;
     }
