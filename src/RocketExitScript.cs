@@ -139,14 +139,13 @@ public class RocketExitScript : BaseGO
 		
 		textStars = TNUtils.GetChildGO(levelCompleteInfo, "TextStarsCount").GetComponent<Text>();
 		
-		GameObject w;
-		w = TNUtils.GetChildGO(levelCompleteInfo, "ImageAward1");
-		GameObject w2 = TNUtils.GetChildGO(levelCompleteInfo, "ImageAward2");
-		GameObject w3 = TNUtils.GetChildGO(levelCompleteInfo, "ImageAward3");
+		GameObject award1 = TNUtils.GetChildGO(levelCompleteInfo, "ImageAward1");
+		GameObject award2 = TNUtils.GetChildGO(levelCompleteInfo, "ImageAward2");
+		GameObject award3 = TNUtils.GetChildGO(levelCompleteInfo, "ImageAward3");
 		awards = new List<GameObject>();
-		awards.Add(w);
-		awards.Add(w2);
-		awards.Add(w3);
+		awards.Add(award1);
+		awards.Add(award2);
+		awards.Add(award3);
 		
 		foreach (GameObject go in awards)
 		{
@@ -160,7 +159,7 @@ public class RocketExitScript : BaseGO
 		{
 			return;
 		}
-		else if (listate == 1)
+		else if (listate == LISTATE_STARTING)
 		{
 			float randbuff = 20f;
 			float heightoffset = 10f;
@@ -293,13 +292,13 @@ public class RocketExitScript : BaseGO
 		else if (state == STATE_ENTEREXIT)
 		{
 			
-			float m = GameVars.playerScr.externalCameraOffset.y;
-			m -= 3 * Time.deltaTime;
-			if (m < -20)
+			float cameraOffsetY = GameVars.playerScr.externalCameraOffset.y;
+			cameraOffsetY -= 3 * Time.deltaTime;
+			if (cameraOffsetY < -20)
 			{
-				m = -20;
+				cameraOffsetY = -20;
 			}
-			GameVars.playerScr.externalCameraOffset.y = m;
+			GameVars.playerScr.externalCameraOffset.y = cameraOffsetY;
 			
 			
 			
@@ -318,7 +317,7 @@ public class RocketExitScript : BaseGO
 			
 			if (HasLevelCompleteInfoFinished())
 			{
-				LevelControllerScript.Inst().SetState(2, "");
+				LevelControllerScript.Inst().SetState((int)BaseGlobalScript.GameState.LevelOver, "");
 				state = STATE_WAITINGFORLEVEL;
 			}
 		}
@@ -344,8 +343,7 @@ public class RocketExitScript : BaseGO
 				GameObject playerMarker = TNUtils.GetChildGO(gameObject, "PlayerMarker");
 				other.gameObject.transform.position = playerMarker.transform.position;
 				other.gameObject.transform.parent = playerMarker.transform;
-				Vector3 d = Vector3.back + Vector3.down;
-				GameVars.playerScr.moveDir = d;
+				GameVars.playerScr.moveDir = Vector3.back + Vector3.down;
 				
 				other.gameObject.GetComponentInChildren<Rigidbody>().isKinematic = true;
 				
