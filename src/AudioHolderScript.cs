@@ -203,8 +203,7 @@ public class AudioHolderScript : MonoBehaviour
 	public static AudioClip GetClipByName(string name)
 	{
 		// Fails if no holder has woken yet, unlike the other static calls.
-		AudioClip foundAudio = GetScript()._GetClip(name);
-		return foundAudio;
+		return GetScript()._GetClip(name);
 	}
 	
 	static AudioHolderScript GetScript()

@@ -15,9 +15,7 @@ public class RocketCheckpointScript: BaseCheckpointScript {
 
     public override Vector3 GetPlayerResetPosition() {
         // The player respawns at the child "ExitPosition", not at the rocket's origin.
-        GameObject go=TNUtils.GetChildGO(gameObject, "ExitPosition");
-
-        return go.transform.position;
+        return TNUtils.GetChildGO(gameObject, "ExitPosition").transform.position;
     }
 
     private float timer;
@@ -54,8 +52,7 @@ public class RocketCheckpointScript: BaseCheckpointScript {
 
             // Grows the shadow from size 0 to 1 as the countdown runs. For example, with 1.5 of 3
             // seconds left it is 0.5.
-            float val = TNUtils.ScaleTo(1, 0, 0, timerMax,timer);
-            shadowProjector.orthographicSize = val;
+            shadowProjector.orthographicSize = TNUtils.ScaleTo(1, 0, 0, timerMax,timer);
         }
 	}
 }

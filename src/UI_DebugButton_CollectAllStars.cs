@@ -15,7 +15,7 @@ public class UI_DebugButton_CollectAllStars : UI_Debug_Screen_Base
         // Caps a single press at five stars; stars that cannot be collected are skipped and do not
         // count toward the cap.
         int numStarCollect = 5;
-        StarScript[] starScrArr = (StarScript[])GameObject.FindObjectsOfType(typeof(StarScript));
+        StarScript[] starScrArr = FindObjectsOfType<StarScript>();
         int starsCollected = 0;
         foreach (StarScript starScr in starScrArr)
         {

@@ -1,5 +1,4 @@
 // Stand-in for Unity's UnityEngine.Object (the engine can't be had here): only what the scripts call.
-using System;
 using System.Linq;
 
 namespace UnityEngine
@@ -62,21 +61,13 @@ namespace UnityEngine
 			return FindObjectsOfType<T>().FirstOrDefault();
 		}
 
+		/// <summary>
+		/// Active objects only.
+		/// </summary>
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
-			return (T[])FindObjectsOfType(typeof(T));
-		}
-
-		/// <summary>
-		/// Active objects only; the array's element type is the type asked for, so it can be cast.
-		/// </summary>
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			Component[] found = Engine.objects.Where(go => go.activeInHierarchy)
-				.SelectMany(go => go.components).Where(type.IsInstanceOfType).ToArray();
-			Array arr = Array.CreateInstance(type, found.Length);
-			Array.Copy(found, arr, found.Length);
-			return (Object[])arr;
+			return Engine.objects.Where(go => go.activeInHierarchy)
+				.SelectMany(go => go.components).OfType<T>().ToArray();
 		}
 	}
 }
